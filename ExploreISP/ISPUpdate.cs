@@ -101,7 +101,6 @@ namespace ExploreISP
 						p.m_Port.ClosePort();
 						return;
 					}
-					byte temp = (byte)(i*2);
 					if(FlashAddr_Setting(0x84,(byte)(i*2),0x00)!=true)
 					{
 						p.SetStartBn(true);
@@ -149,7 +148,6 @@ namespace ExploreISP
 						p.m_Port.ClosePort();
 						return;
 					} 
-					byte temp = (byte)(i*2);
 					if(FlashAddr_Setting(0x84,(byte)(i*2),0x00)!=true)
 					{
 						p.SetStartBn(true);
@@ -241,7 +239,7 @@ namespace ExploreISP
 				p.SetVersionInfo(strInfo);
 			}
 			txbuf[0] = 0x83;
-			txbuf[1] = (byte)Bank_Index;
+			txbuf[1] = Bank_Index;
 			p.m_Port.SendData(txbuf,0,2);
 			System.Threading.Thread.Sleep(50);
 			p.m_Port.ReadData(rxbuf,0,2);
